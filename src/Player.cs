@@ -405,9 +405,7 @@ namespace CandyGame
         }
         private void DrawplayerJumpImging(SpriteEffects flip, SpriteBatch sb)
         {
-            // The source rectangle takes its size from the standing image, not from the jump
-            // image.
-            sb.Draw(playerJumpImg, playerPosition, new Rectangle(0, 0, playerStandingImg.Width, playerStandingImg.Height), color, 0, Vector2.Zero, 1, flip, 0); //flip animation depends on direction facing
+            sb.Draw(playerJumpImg, playerPosition, new Rectangle(0, 0, playerJumpImg.Width, playerJumpImg.Height), color, 0, Vector2.Zero, 1, flip, 0); //flip animation depends on direction facing
         }
         #endregion
 
