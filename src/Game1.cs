@@ -135,7 +135,7 @@ namespace CandyGame
                     pickup.Update();
                     if (pickup.CheckCollision(player))
                     {
-                        player.Branoren = true;
+                        player.MidAirJump = true;
                         pickup.Active = false;
                     }
                     foreach (DropItem item in dropItems)

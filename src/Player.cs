@@ -41,7 +41,7 @@ namespace CandyGame
         float playerSpeed;
         Color color;
         bool grounded;
-        bool branoren; //branoren is a powerup that makes you jump mid-air
+        bool midAirJump; //midAirJump is a powerup that makes you jump mid-air
         SoundEffect jump; //store sound effect
         #endregion
 
@@ -80,10 +80,10 @@ namespace CandyGame
         {
             get { return playerVelocity; }
         }
-        public bool Branoren
+        public bool MidAirJump
         {
-            get { return branoren; }
-            set { branoren = value; }
+            get { return midAirJump; }
+            set { midAirJump = value; }
         }
         #endregion
 
@@ -115,7 +115,7 @@ namespace CandyGame
             healthTrack = hitpoints;
             this.jump = jump;
             playerJumpImg = jumpText;
-            branoren = false; //set to false unless picked up
+            midAirJump = false; //set to false unless picked up
         }
         #endregion
 
@@ -287,13 +287,13 @@ namespace CandyGame
                     }
                     break;
                 // While airborne, the held direction moves the player. The opposite key only flips
-                // the state for that update. A second jump needs branoren and a fresh W press.
+                // the state for that update. A second jump needs midAirJump and a fresh W press.
                 case PlayerState.JumpingRight://boolean to determine grounding
                     if (Keyboard.GetState().IsKeyDown(Keys.D) && grounded == false)
                     {
                         playerPosition.X += playerSpeed;
-                        //if branoren is in effect
-                        if (SingleKeyPress(Keys.W) && branoren == true)
+                        //if midAirJump is in effect
+                        if (SingleKeyPress(Keys.W) && midAirJump == true)
                         {
                             playerVelocity.Y = jumpVelocity.Y;
                         }
@@ -309,7 +309,7 @@ namespace CandyGame
                         // jump sound.
                         Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
                     }
-                    else if (SingleKeyPress(Keys.W) && branoren == true)
+                    else if (SingleKeyPress(Keys.W) && midAirJump == true)
                     {
                         playerVelocity.Y = jumpVelocity.Y;
                     }
@@ -324,8 +324,8 @@ namespace CandyGame
                     if (Keyboard.GetState().IsKeyDown(Keys.A) && grounded == false)
                     {
                         playerPosition.X -= playerSpeed;
-                        //if branoren is in effect
-                        if (SingleKeyPress(Keys.W) && branoren == true)
+                        //if midAirJump is in effect
+                        if (SingleKeyPress(Keys.W) && midAirJump == true)
                         {
                             playerVelocity.Y = jumpVelocity.Y;
                         }
@@ -339,7 +339,7 @@ namespace CandyGame
                         playerState = PlayerState.MovingLeft;
                         Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
                     }
-                    else if (SingleKeyPress(Keys.W) && branoren == true)
+                    else if (SingleKeyPress(Keys.W) && midAirJump == true)
                     {
                         playerVelocity.Y = jumpVelocity.Y;
                     }
