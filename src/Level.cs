@@ -37,7 +37,7 @@ namespace CandyGame
         #endregion
 
         #region properties
-        public Rectangle BGRectanble
+        public Rectangle BGRectangle
         {
             get { return bgRectangle; }
             set { bgRectangle = value; }

@@ -88,7 +88,7 @@ namespace CandyGame
         #endregion
 
         #region constructors
-        public Player(int x, int y, int width, int height, Texture2D texture, List<Texture2D> texture2, Texture2D jumpText, float gravityForce, float playerSpeed, float playerJumpForce, int hitpoints, double scrollSpeed, SoundEffect jump) : base(x, y, width, height, texture)
+        public Player(int x, int y, int width, int height, Texture2D texture, List<Texture2D> runningTextures, Texture2D jumpTexture, float gravityForce, float playerSpeed, float playerJumpForce, int hitpoints, double scrollSpeed, SoundEffect jump) : base(x, y, width, height, texture)
         {
             score = 0;
             playerState = PlayerState.FacingRight;
@@ -110,11 +110,11 @@ namespace CandyGame
             secondsPerFrame = 1.0 / fps;
             timeCounter = 0;
             playerCurrentFrame = 0;
-            playerRunningImg = texture2;
+            playerRunningImg = runningTextures;
             health = hitpoints;
             healthTrack = hitpoints;
             this.jump = jump;
-            playerJumpImg = jumpText;
+            playerJumpImg = jumpTexture;
             midAirJump = false; //set to false unless picked up
         }
         #endregion
@@ -387,10 +387,10 @@ namespace CandyGame
                     DrawPlayerWalking(SpriteEffects.FlipHorizontally, sb);
                     break;
                 case PlayerState.JumpingRight:
-                    DrawplayerJumpImging(SpriteEffects.None, sb);
+                    DrawPlayerJumping(SpriteEffects.None, sb);
                     break;
                 case PlayerState.JumpingLeft:
-                    DrawplayerJumpImging(SpriteEffects.FlipHorizontally, sb);
+                    DrawPlayerJumping(SpriteEffects.FlipHorizontally, sb);
                     break;
             }
         }
@@ -403,7 +403,7 @@ namespace CandyGame
         {
             sb.Draw(playerStandingImg, playerPosition, new Rectangle(0, 0, playerStandingImg.Width, playerStandingImg.Height), color, 0, Vector2.Zero, 1, flip, 0); //flip animation depends on direction facing
         }
-        private void DrawplayerJumpImging(SpriteEffects flip, SpriteBatch sb)
+        private void DrawPlayerJumping(SpriteEffects flip, SpriteBatch sb)
         {
             sb.Draw(playerJumpImg, playerPosition, new Rectangle(0, 0, playerJumpImg.Width, playerJumpImg.Height), color, 0, Vector2.Zero, 1, flip, 0); //flip animation depends on direction facing
         }
