@@ -138,7 +138,7 @@ namespace CandyGame
         public void DrawBackground(SpriteBatch sb)
         {
             sb.Draw(background, new Vector2(viewport.X, viewport.Y), Rectangle,
-                Microsoft.Xna.Framework.Color.White, 0f, new Vector2(0, 0), zoom, SpriteEffects.None, 1f);
+                Color.White, 0f, new Vector2(0, 0), zoom, SpriteEffects.None, 1f);
         }
         /// <summary>
         /// Draws all platforms

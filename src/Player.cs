@@ -307,7 +307,7 @@ namespace CandyGame
                         playerState = PlayerState.MovingRight;
                         // MasterVolume is global and applies to every SoundEffect, not only the
                         // jump sound.
-                        Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
+                        SoundEffect.MasterVolume = 0.05f;
                     }
                     else if (SingleKeyPress(Keys.W) && midAirJump == true)
                     {
@@ -316,7 +316,7 @@ namespace CandyGame
                     else if (grounded == true)
                     {
                         playerState = PlayerState.FacingRight;
-                        Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
+                        SoundEffect.MasterVolume = 0.05f;
                     }
                     break;
 
@@ -337,7 +337,7 @@ namespace CandyGame
                     else if (Keyboard.GetState().IsKeyDown(Keys.A) && grounded == true)
                     {
                         playerState = PlayerState.MovingLeft;
-                        Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
+                        SoundEffect.MasterVolume = 0.05f;
                     }
                     else if (SingleKeyPress(Keys.W) && midAirJump == true)
                     {
@@ -346,7 +346,7 @@ namespace CandyGame
                     else if (grounded == true)
                     {
                         playerState = PlayerState.FacingLeft;
-                        Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume = 0.05f;
+                        SoundEffect.MasterVolume = 0.05f;
                     }
                     break;
 
